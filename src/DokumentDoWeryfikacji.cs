@@ -262,6 +262,11 @@ WHERE D.Id=@dok_Id AND (@id_magazynu=-1 OR D.MagazynId=@id_magazynu)
             // document.
             SqlQuery.Append(",'Status' AS [Status] ");
             SqlQuery.Append(",dok_MagId AS id_magazynu ");
+            SqlQuery.Append(",dok_Uwagi AS Uwagi ");
+            SqlQuery.Append(",dok_Wystawil AS Wystawil ");
+            SqlQuery.Append(",dok_Odebral AS Odebral ");
+            SqlQuery.Append(",'' AS Flaga ");
+            SqlQuery.Append(",'' AS Kategoria ");
             SqlQuery.Append("from dok__Dokument D  ");
             SqlQuery.Append("where dok_Id=@dok_Id and dok_MagId=@id_magazynu");
 
@@ -294,6 +299,11 @@ WHERE D.Id=@dok_Id AND (@id_magazynu=-1 OR D.MagazynId=@id_magazynu)
 
     public class PozycjaDokumentu
     {
+        public enum StatusPozycji
+        {
+            Niezweryfikowana = 0,
+            Zweryfikowana
+        }
 
         private int _id_pozycji;
         private int _id_towaru;

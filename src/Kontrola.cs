@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using PomocneRad;
 using Telerik.WinControls;
-using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 
 #endregion

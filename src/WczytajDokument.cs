@@ -1,6 +1,9 @@
 #region using
 
+using System;
+using System.Data.SqlClient;
 using System.Windows.Forms;
+using Telerik.WinControls;
 
 #endregion
 
@@ -50,6 +53,7 @@ namespace i_Kontrola
             this.radCzysc.Size = new System.Drawing.Size(45, 22);
             this.radCzysc.TabIndex = 4;
             this.radCzysc.Text = "&Czyść";
+            this.radCzysc.Click += new System.EventHandler(this.radCzysc_Click);
             // 
             // radKodKreskowy
             // 
@@ -65,6 +69,7 @@ namespace i_Kontrola
             this.radKontrola.Size = new System.Drawing.Size(272, 22);
             this.radKontrola.TabIndex = 5;
             this.radKontrola.Text = "&Kontrola";
+            this.radKontrola.Click += new System.EventHandler(this.radKontrola_Click);
             // 
             // WczytajDokument
             // 
@@ -87,6 +92,46 @@ namespace i_Kontrola
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
+        }
+
+        private void radCzysc_Click(object sender, EventArgs e)
+        {
+            radKodKreskowy.Text = "";
+            radKodKreskowy.Focus();
+        }
+
+        /// <summary>
+        /// Loads the document whose id is typed, through the layout and warehouse from the
+        /// settings, and opens its check. Pozycje stays null when no document matches.
+        /// </summary>
+        private void radKontrola_Click(object sender, EventArgs e)
+        {
+            int id_dokumentu;
+            DokumentDoWeryfikacji Dokument = new DokumentDoWeryfikacji();
+            SqlConnection myConn = new SqlConnection(Properties.Settings.Default.PolaczenieSql);
+            try
+            {
+                if (int.TryParse(radKodKreskowy.Text, out id_dokumentu))
+                {
+                    myConn.Open();
+                    if (Properties.Settings.Default.UkladBazy == "GT")
+                        Dokument.DokumentDoWeryfikacjiGT(ref myConn, id_dokumentu, Properties.Settings.Default.MagId);
+                    else
+                        Dokument.DokumentDoWeryfikacjiNexo(ref myConn, id_dokumentu, Properties.Settings.Default.MagId);
+                }
+                if (Dokument.Pozycje == null)
+                {
+                    RadMessageBox.Show(String.Format("Nie znaleziono dokumentu <{0}>.", radKodKreskowy.Text), "Wczytaj dokument", MessageBoxButtons.OK, RadMessageIcon.Error);
+                    return;
+                }
+                using (Kontrola kontrola = new Kontrola(ref myConn, ref Dokument))
+                    kontrola.ShowDialog(this);
+            }
+            finally
+            {
+                myConn.Close();
+            }
+            radKodKreskowy.Focus();
         }
     }
 }
