@@ -18,7 +18,6 @@ namespace Telerik.WinControls.UI
         /// <summary>Switching the mode keeps the cells already selected, as Telerik's grid does.</summary>
         public new GridViewSelectionMode SelectionMode
         {
-            get { return base.SelectionMode == DataGridViewSelectionMode.FullRowSelect ? GridViewSelectionMode.FullRowSelect : GridViewSelectionMode.CellSelect; }
             set
             {
                 DataGridViewCell[] selected = new DataGridViewCell[SelectedCells.Count];
@@ -48,7 +47,6 @@ namespace Telerik.WinControls.UI
 
         public bool IsCurrent
         {
-            get { return row.DataGridView.CurrentRow == row; }
             set { if (value) row.DataGridView.CurrentCell = row.Cells[0]; }
         }
     }
