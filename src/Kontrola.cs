@@ -89,22 +89,22 @@ namespace i_Kontrola
         #region Private Methods
 
         /// <summary>
-        /// Returns the index of the first row whose item has this barcode, and 0 when the grid is
-        /// empty or no row matches.
+        /// Returns the index of the row bound to this position, and -1 when the grid is empty or
+        /// no row matches.
         /// </summary>
-        private int GetIndexRow(string BarCode)
+        private int GetIndexRow(PozycjaDokumentu Pozycja)
         {
-            int iIdx = 0;
+            int iIdx = -1;
 
             if (gvPozycje.Rows.Count == 0)
-                return 0;
+                return -1;
 
             for (int i = 0; i < gvPozycje.Rows.Count; i++)
             {
                 if (gvPozycje.Rows[i].DataBoundItem is PozycjaDokumentu)
                 {
                     PozycjaDokumentu pd = (PozycjaDokumentu) gvPozycje.Rows[i].DataBoundItem;
-                    if (pd.KodKreskowy == BarCode)
+                    if (pd == Pozycja)
                     {
                         iIdx = i;
                         break;
@@ -166,7 +166,7 @@ namespace i_Kontrola
                         // A line becomes verified only on exact equality, so a count above Ilosc
                         // leaves it unverified.
                         pd1.Status = (pd1.IloscZweryf == pd1.Ilosc ? (int)PozycjaDokumentu.StatusPozycji.Zweryfikowana : (int)PozycjaDokumentu.StatusPozycji.Niezweryfikowana);
-                        int iIndex = GetIndexRow(pd1.KodKreskowy);
+                        int iIndex = GetIndexRow(pd1);
 
                         if (iIndex > -1)
                         {
