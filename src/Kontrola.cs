@@ -131,32 +131,30 @@ namespace i_Kontrola
 
             gvPozycje.ClearSelection();
 
-            bool UwzglPozDostawy;
-            UwzglPozDostawy = radCBRozbiciePozycji.Checked;
+            bool UwzglPozDostawy = radCBRozbiciePozycji.Checked;
             // This query is deferred, so it reads the checkboxes and the text box each time it is
             // enumerated; Count() and the foreach each run it. When split lines are taken into
             // account, only unverified lines match, so repeated scans of one product fill its
             // lines in order.
-            IEnumerable<PozycjaDokumentu> P =
+            IEnumerable<PozycjaDokumentu> PasujacePozycje =
                 from pd in _DokDoWeryfikacji.Pozycje
                 where ((UwzglPozDostawy && (pd.Status == (int)PozycjaDokumentu.StatusPozycji.Niezweryfikowana)) || (!UwzglPozDostawy))
                       && ((radCBKodKreskowy.Checked && pd.KodKreskowy == radKodKreskowy.Text)
                           || (radCBSymbol.Checked && pd.Symbol == radKodKreskowy.Text))
                 select pd;
 
-            if (P != null && P.Count() > 0)
+            if (PasujacePozycje != null && PasujacePozycje.Count() > 0)
             {
                 bCzyPozycjaIstniala = true;
-                foreach (PozycjaDokumentu pd1 in P)
+                foreach (PozycjaDokumentu pd in PasujacePozycje)
                 {
                     // With quantity control off, the first matching line is counted even past
                     // Ilosc.
                     if (!radCBKontrolujIlosc.Checked
-                        || (pd1.Status == (int)PozycjaDokumentu.StatusPozycji.Niezweryfikowana
-                            && pd1.IloscZweryf < pd1.Ilosc))
+                        || (pd.Status == (int)PozycjaDokumentu.StatusPozycji.Niezweryfikowana
+                            && pd.IloscZweryf < pd.Ilosc))
                     {
-                        PozycjaDokumentu pd = pd1;
-                        pd.IloscZweryf = (pd.IloscZweryf + 1m);
+                        pd.IloscZweryf++;
                         iIleWczytano++;
                         bFound = true;
                         // The text box is cleared while the deferred query is still being
@@ -165,8 +163,8 @@ namespace i_Kontrola
                         radKodKreskowy.Text = "";
                         // A line becomes verified only on exact equality, so a count above Ilosc
                         // leaves it unverified.
-                        pd1.Status = (pd1.IloscZweryf == pd1.Ilosc ? (int)PozycjaDokumentu.StatusPozycji.Zweryfikowana : (int)PozycjaDokumentu.StatusPozycji.Niezweryfikowana);
-                        int iIndex = GetIndexRow(pd1);
+                        pd.Status = (pd.IloscZweryf == pd.Ilosc ? (int)PozycjaDokumentu.StatusPozycji.Zweryfikowana : (int)PozycjaDokumentu.StatusPozycji.Niezweryfikowana);
+                        int iIndex = GetIndexRow(pd);
 
                         if (iIndex > -1)
                         {
@@ -188,8 +186,8 @@ namespace i_Kontrola
 
                         // The document is complete when no line is still unverified. Answering No
                         // keeps the form open with the finish button enabled.
-                        IEnumerable<PozycjaDokumentu> p = from spd in _DokDoWeryfikacji.Pozycje where spd.Status == (int)PozycjaDokumentu.StatusPozycji.Niezweryfikowana select spd;
-                        if (p != null && p.Count() == 0)
+                        IEnumerable<PozycjaDokumentu> Niezweryfikowane = from spd in _DokDoWeryfikacji.Pozycje where spd.Status == (int)PozycjaDokumentu.StatusPozycji.Niezweryfikowana select spd;
+                        if (Niezweryfikowane != null && Niezweryfikowane.Count() == 0)
                         {
                             btnZapisz.Enabled = true;
                             if (RadMessageBox.Show("Dokument został zweryfikowany poprawnie.\nCzy chcesz zakończyć kontrolę?.", "Kontrola", MessageBoxButtons.YesNo, RadMessageIcon.Info)
