@@ -580,7 +580,7 @@ Dokument_Id = @dok_Id
             {
                 id_pozycji = SqlDataHelper.GetInt(dataReader, "id_pozycji"),
                 id_towaru = SqlDataHelper.GetInt(dataReader, "id_towar"),
-                Status = 0,
+                Status = (int)PozycjaDokumentu.StatusPozycji.Niezweryfikowana,
                 Ilosc = SqlDataHelper.GetDecimal(dataReader, "Ilosc"),
                 IloscZweryf = 0,
                 Jm = SqlDataHelper.GetString(dataReader, "Jm"),
@@ -593,7 +593,7 @@ Dokument_Id = @dok_Id
         public static DokumentDoWeryfikacji DajDokzReader(System.Data.IDataReader dataReader)
         {
             // This reads ten columns, so the query that feeds it has to select every one of them.
-            DokumentDoWeryfikacji _dok = new DokumentDoWeryfikacji
+            return new DokumentDoWeryfikacji
             {
                 id_dokumentu = SqlDataHelper.GetInt(dataReader, "id_dokumentu"),
                 id_magazynu = SqlDataHelper.GetInt(dataReader, "id_magazynu"),
@@ -606,7 +606,6 @@ Dokument_Id = @dok_Id
                 Flaga = SqlDataHelper.GetString(dataReader, "Flaga"),
                 Kategoria = SqlDataHelper.GetString(dataReader, "Kategoria"),
             };
-            return _dok;
         }
     }
 
