@@ -101,14 +101,10 @@ namespace i_Kontrola
 
             for (int i = 0; i < gvPozycje.Rows.Count; i++)
             {
-                if (gvPozycje.Rows[i].DataBoundItem is PozycjaDokumentu)
+                if (gvPozycje.Rows[i].DataBoundItem == Pozycja)
                 {
-                    PozycjaDokumentu pd = (PozycjaDokumentu) gvPozycje.Rows[i].DataBoundItem;
-                    if (pd == Pozycja)
-                    {
-                        iIdx = i;
-                        break;
-                    }
+                    iIdx = i;
+                    break;
                 }
             }
 
